@@ -46,7 +46,7 @@ public class globalvalue : MonoBehaviour {
 		zhuangtai5 = PlayerPrefs.GetInt("zhuangtai5");
 		leijidistance = PlayerPrefs.GetFloat("leijijuli");
 		Maxdistance = PlayerPrefs.GetFloat("maxdistance");
-		if(defen ==0){PlayerPrefs.SetInt("sorce",5000);}
+		if(defen ==0){defen = 5000;PlayerPrefs.SetInt("sorce",defen);}
 	}
 	
 	// Update is called once per frame
