@@ -39,6 +39,10 @@ namespace UnityEngine
 			Engine.AwakeTree(copy);
 			return copy;
 		}
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			return Engine.Live().SelectMany(go => go.components.OfType<T>()).ToArray();
+		}
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
