@@ -9,7 +9,7 @@ public static class Program {
 
 	static void Tap(string path, string step) {
 		Player.Tap(path);
-		Player.Frame();
+		Player.Run(0.2f);
 		Step(step);
 	}
 
@@ -27,7 +27,19 @@ public static class Program {
 		Tap("exitUI", "exit dialog");
 		Tap("appquitquxiao", "exit cancelled");
 		Tap("main", "start game");
-		Tap("back", "back");
+		GameObject.Find("center").transform.Rotate(new Vector3(0, 72, 0));
+		Player.Run(0.2f);
+		Step("turn");
+		Tap("buy2", "buy car 2");
+		Tap("go2", "go");
+		Player.Run(1.6f);
+		Step("loading");
+		Player.Run(0.2f);
+		Step("race");
+		for (int i = 0; i < 20; i++) {
+			Player.Run(3);
+			Step("drive");
+		}
 		Console.WriteLine("quit: " + Engine.quit);
 	}
 }

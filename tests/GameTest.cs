@@ -26,4 +26,18 @@ public abstract class GameTest : IDisposable {
 	protected static globalvalue Data { get { return GameObject.Find("globalData(Clone)").GetComponent<globalvalue>(); } }
 
 	protected static void Tap(string path) { Assert.True(Player.Tap(path), path + " not touched"); }
+
+	protected static void EnterCarSelect() {
+		Player.Frame();
+		Tap("main");
+		Player.Run(0.2f);
+	}
+
+	// From the menu through car select's first go button to the race's first frames; the player's car.
+	protected static GameObject StartRace() {
+		EnterCarSelect();
+		Tap("go1");
+		Player.Run(1.7f);
+		return GameObject.FindWithTag("players");
+	}
 }
