@@ -212,7 +212,9 @@ public static class Levels {
 			npc.AddComponent<AIcar>();
 			npc.AddComponent<Rigidbody>();
 			npc.AddComponent<MeshCollider>();
-			Part("wheel", npc, 0, -0.3f, 0.3f).AddComponent<WheelCollider>();
+			GameObject wheel = Part("wheel", npc, 0, -0.3f, 0.3f);
+			wheel.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
+			wheel.AddComponent<WheelCollider>();
 			map.AIcargroup[i] = Engine.Prefab(npc);
 		}
 		map.effect_jiasu = Make("effect_jiasu");

@@ -19,6 +19,7 @@ public abstract class GameTest : IDisposable {
 	protected GameTest() {
 		foreach (var (field, value) in statics) field.SetValue(null, value);
 		Player.Boot(null);
+		UnityEngine.Random.seed = 1;
 	}
 
 	public void Dispose() { Assert.Empty(Engine.errors); }
@@ -40,4 +41,10 @@ public abstract class GameTest : IDisposable {
 		Player.Run(1.7f);
 		return GameObject.FindWithTag("players");
 	}
+
+	// The race's own parts that the tests look at.
+	protected static PlayercarRun Run { get { return GameObject.FindWithTag("players").GetComponent<PlayercarRun>(); } }
+	protected static soundcontrol Sounds { get { return GameObject.FindWithTag("audio1").GetComponent<soundcontrol>(); } }
+	protected static mapmanger Map { get { return GameObject.Find("UI Root (3D)").GetComponent<mapmanger>(); } }
+	protected static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 }
