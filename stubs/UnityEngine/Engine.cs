@@ -96,9 +96,10 @@ namespace UnityEngine
 
 		internal static void Log(object message) { log?.WriteLine(message); }
 
-		// One frame of the player loop; what the host delivers comes before it.
+		// One frame of the player loop; what the host delivers comes before it. After Quit no frame runs.
 		public static void Frame(float seconds)
 		{
+			if (quit) return;
 			frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
