@@ -35,6 +35,17 @@ public static class Levels {
 		return button;
 	}
 
+	// A button that opens the exit dialog prefab, which asks to quit or to stay.
+	static void ExitButton(string name, Changesence.senceIn kind, string dialog, GameObject parent) {
+		GameObject exit = Make(dialog);
+		exit.AddComponent<exitload>();
+		Scene("appquitenter", exit, Changesence.senceIn.appquitenter);
+		Scene("appquitquxiao", exit, Changesence.senceIn.appquitquxiao);
+		Changesence button = Scene(name, parent, kind);
+		button.UIarr = new[] { Engine.Prefab(exit) };
+		button.UIbothpoint = new[] { Make("exitpoint", parent).transform };
+	}
+
 	public static void MainMenu() {
 		current = "main menu";
 		GameObject data = Make("globalData", null, "audio");
@@ -47,13 +58,7 @@ public static class Levels {
 		Scene("help", panel, Changesence.senceIn.help);
 		Scene("chengjiu", panel, Changesence.senceIn.chengjiu);
 		Scene("moregames", panel, Changesence.senceIn.moregames);
-		GameObject exit = Make("exit");
-		exit.AddComponent<exitload>();
-		Scene("appquitenter", exit, Changesence.senceIn.appquitenter);
-		Scene("appquitquxiao", exit, Changesence.senceIn.appquitquxiao);
-		Changesence exitUI = Scene("exitUI", panel, Changesence.senceIn.exitUI);
-		exitUI.UIarr = new[] { Engine.Prefab(exit) };
-		exitUI.UIbothpoint = new[] { Make("exitpoint", panel).transform };
+		ExitButton("exitUI", Changesence.senceIn.exitUI, "exit", panel);
 		musiconoff music = Button<musiconoff>("music", panel);
 		music.UI_misic = music.gameObject.AddComponent<UISprite>();
 	}
@@ -272,13 +277,7 @@ public static class Levels {
 		helpcamera.SetActive(false);
 		pause.SetActive(false);
 
-		GameObject exit = Make("exit2");
-		exit.AddComponent<exitload>();
-		Scene("appquitenter", exit, Changesence.senceIn.appquitenter);
-		Scene("appquitquxiao", exit, Changesence.senceIn.appquitquxiao);
-		Changesence quit = Scene("gammingAPPquit", ui, Changesence.senceIn.gammingAPPquit);
-		quit.UIarr = new[] { Engine.Prefab(exit) };
-		quit.UIbothpoint = new[] { Make("exitpoint", ui).transform };
+		ExitButton("gammingAPPquit", Changesence.senceIn.gammingAPPquit, "exit2", ui);
 	}
 
 	// Added over the race when the golds run out.

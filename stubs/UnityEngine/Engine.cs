@@ -47,9 +47,9 @@ namespace UnityEngine
 		public static readonly Dictionary<int, Action> levels = new Dictionary<int, Action>();
 		public static bool quit;
 		public static readonly List<string> errors = new List<string>();
-		public static int frameCount { get; private set; }
 
 		internal static bool building;
+		static int frameCount;
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> routines = new List<Coroutine>();
 		static readonly List<(MonoBehaviour owner, string method, float next, float rate)> invokes = new List<(MonoBehaviour, string, float, float)>();

@@ -99,7 +99,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -127,7 +126,7 @@ namespace UnityEngine
 					if (t > 0 && t <= nearest)
 					{
 						nearest = t;
-						hitInfo = new RaycastHit { collider = box, distance = t };
+						hitInfo = new RaycastHit { collider = box };
 					}
 				}
 			}
