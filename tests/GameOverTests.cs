@@ -50,6 +50,17 @@ public class GameOverTests : GameTest {
 	}
 
 	[Fact]
+	public void CarBadgesStayOnceMoreCarsAreOwned() {
+		foreach (string car in new[] { "zhuangtai2", "zhuangtai3", "zhuangtai4", "zhuangtai5" }) PlayerPrefs.SetInt(car, 1);
+		Player.Frame();
+		Tap("chengjiu");
+		Player.Run(0.1f);
+		Assert.NotNull(GameObject.Find("threecars"));
+		Tap("anycar");
+		Assert.Equal(5000 + 2000, Data.defen);
+	}
+
+	[Fact]
 	public void ASecondRunStartsWithWhatTheFirstSaved() {
 		string file = Path.Combine(Path.GetTempPath(), "PlayerPrefs-" + System.Guid.NewGuid() + ".txt");
 		Player.Boot(file);

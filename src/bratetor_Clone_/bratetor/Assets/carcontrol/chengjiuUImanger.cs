@@ -38,10 +38,10 @@ public class chengjiuUImanger : MonoBehaviour {
 	if(GLV.Maxdistance >5000000)
 		{bt5000000.SetActive(true);
 		 bt5000000.GetComponent<TweenColor>().enabled = true;}
-	if(GLV.zhuangtai1 + GLV.zhuangtai2 + GLV.zhuangtai3 + GLV.zhuangtai4 + GLV.zhuangtai5 == 4)
+	if(GLV.zhuangtai1 + GLV.zhuangtai2 + GLV.zhuangtai3 + GLV.zhuangtai4 + GLV.zhuangtai5 >= 4)
 		{threecars.SetActive(true);
 		 threecars.GetComponent<TweenColor>().enabled = true;}
-	if(GLV.zhuangtai1 + GLV.zhuangtai2 + GLV.zhuangtai3 + GLV.zhuangtai4 + GLV.zhuangtai5 == 2)
+	if(GLV.zhuangtai1 + GLV.zhuangtai2 + GLV.zhuangtai3 + GLV.zhuangtai4 + GLV.zhuangtai5 >= 2)
 		{anycar.SetActive(true);
 		 anycar.GetComponent<TweenColor>().enabled = true;}
 	}
