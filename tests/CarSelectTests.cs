@@ -17,10 +17,10 @@ public class CarSelectTests : GameTest {
 	[Fact]
 	public void TheCarInFrontOfTheRayIsChosenWithItsPanel() {
 		EnterCarSelect();
-		Assert.Equal("car1", rayhitselect.Acurrentcar.name);
+		Assert.Equal("car1", rayhitselect.selectedcar.name);
 		Assert.Equal(1, rayhitselect.carsnum);
 		Turn();
-		Assert.Equal("car2", rayhitselect.Acurrentcar.name);
+		Assert.Equal("car2", rayhitselect.selectedcar.name);
 		Assert.Equal(2, rayhitselect.carsnum);
 		Assert.Equal(new[] { false, true, false, false, false }, Enumerable.Range(1, 5).Select(i => Shown("carpanel" + i)));
 	}

@@ -73,7 +73,7 @@ public class Changesence : MonoBehaviour {
 			yield return new WaitForSeconds(1.5f);
 			}
 			Application.LoadLevel(5);
-			GameObject.Find("globalData(Clone)" ).GetComponent<globalvalue>().Selectcarend=rayhitselect.Acurrentcar;
+			GameObject.Find("globalData(Clone)" ).GetComponent<globalvalue>().Selectcarend=rayhitselect.selectedcar;
 			GameObject.Find("globalData(Clone)" ).GetComponent<AudioSource>().volume=0;
 			globalvalue.Asyloading=2;
 			break;
@@ -83,16 +83,16 @@ public class Changesence : MonoBehaviour {
                     admobclass = new AndroidJavaClass("com.th.speedracing.StreetRacing.MainActivity");
                     admobclass.CallStatic("setupAdsover");
                 }
-			GameObject s = GameObject.Find("exit(Clone)");
-			if(s==null){
+			GameObject exitdialog = GameObject.Find("exit(Clone)");
+			if(exitdialog==null){
 				GameObject ui=(GameObject)Instantiate(UIarr[0]);
 				ui.transform.parent=GameObject.Find("UI Root (3D)/Panel1").transform;
 				ui.transform.position=UIbothpoint[0].position;
 			}
 			break;
 		case senceIn.gammingAPPquit:
-			GameObject s2 = GameObject.Find("exit2(Clone)");
-			if(s2==null){
+			GameObject exitdialog2 = GameObject.Find("exit2(Clone)");
+			if(exitdialog2==null){
 			GameObject ui=(GameObject)Instantiate(UIarr[0]);
 			ui.transform.parent=GameObject.Find("UI Root (3D)/Camera/Panel").transform;
 			ui.transform.position=UIbothpoint[0].position;
@@ -111,7 +111,7 @@ public class Changesence : MonoBehaviour {
 		case senceIn.restart:
 			Application.LoadLevel(5);
 			PlayercarRun.istart=false;
-			GameObject.Find("globalData(Clone)" ).GetComponent<globalvalue>().Selectcarend=rayhitselect.Acurrentcar;
+			GameObject.Find("globalData(Clone)" ).GetComponent<globalvalue>().Selectcarend=rayhitselect.selectedcar;
 			GameObject.Find("globalData(Clone)" ).GetComponent<AudioSource>().volume=0;
 			globalvalue.Asyloading=2;
 			break;

@@ -11,7 +11,7 @@ public class PlayercarRun : MonoBehaviour
 
 	private bool IsCollNpc;
 	private int CollnpcNUm;
-	private int g1;
+	private int goldstaken;
 	public bool keytest;
     public GameObject masscenter;
 	public float carpower;
@@ -35,7 +35,7 @@ public class PlayercarRun : MonoBehaviour
 	public TrailRenderer TRbrake1,TRbrake2;
 
 	public GameObject[] massARR;
-	public AndroidJavaClass AndriodClass;
+	public AndroidJavaClass AndroidClass;
 
 
 	public float drag;
@@ -79,16 +79,16 @@ public class PlayercarRun : MonoBehaviour
 		glv = GameObject.Find ("globalData(Clone)").GetComponent<globalvalue> ();
 	}
 
-	public static float forcepwoer=10;
+	public static float forcepower=10;
 	public static float forcedrag=34.1f;
 	void Update () 
 	{
-		StartCoroutine(hahah());
+		StartCoroutine(drive());
 	}
 	public Camera firstcamera;
 	public bool IsCamerashake;
 	public Matrix4x4 originalProjection;
-	float t1;
+	float shaketime;
 	void OnTriggerEnter(Collider other)
 	{
 		
@@ -187,28 +187,28 @@ public class PlayercarRun : MonoBehaviour
 	{
 		if(IsCollNpc)
 		{
-			g1+=20;
-			if(g1<CollNpc(CollnpcNUm))
+			goldstaken+=20;
+			if(goldstaken<CollNpc(CollnpcNUm))
 			{
 				golds-=20;
 			}
-			if(g1>=CollNpc(CollnpcNUm))
+			if(goldstaken>=CollNpc(CollnpcNUm))
 			{
 				IsCollNpc=false;
 				CollnpcNUm=0;
-				g1=0;
+				goldstaken=0;
 			}
 		}
 	}
 	void hitobj()
 	{
-		RaycastHit hitSLPO;
+		RaycastHit hitleft;
 		//射线检测左边
-		if(Physics.Raycast(wheelRL.transform.position + wheelRL.transform.forward*sp + wheelRL.transform.up* height , -wheelRL.transform.right, out hitSLPO))
+		if(Physics.Raycast(wheelRL.transform.position + wheelRL.transform.forward*sp + wheelRL.transform.up* height , -wheelRL.transform.right, out hitleft))
 		{
-			if (hitSLPO.collider.gameObject.tag == "npc")
+			if (hitleft.collider.gameObject.tag == "npc")
 			{
-				Destroy(hitSLPO.rigidbody.gameObject);
+				Destroy(hitleft.rigidbody.gameObject);
 				UIvalue.npccars++;
 				if(UIvalue.npccars>=50&JSchixuTIME>=5)
 				{  
@@ -223,13 +223,13 @@ public class PlayercarRun : MonoBehaviour
 			}
 			
 		}	
-		RaycastHit hitSLPOO;
+		RaycastHit hitright;
 		//检测右边
-		if(Physics.Raycast(wheelRR.transform.position + wheelRL.transform.forward*sp + wheelRR.transform.up*height, wheelRR.transform.right, out hitSLPOO))
+		if(Physics.Raycast(wheelRR.transform.position + wheelRL.transform.forward*sp + wheelRR.transform.up*height, wheelRR.transform.right, out hitright))
 		{
-			if (hitSLPOO.collider.gameObject.tag == "npc")
+			if (hitright.collider.gameObject.tag == "npc")
 			{
-				Destroy(hitSLPOO.rigidbody.gameObject);
+				Destroy(hitright.rigidbody.gameObject);
 				UIvalue.npccars++;
 				if(UIvalue.npccars>=50&JSchixuTIME>=5)
 				{   
@@ -245,11 +245,11 @@ public class PlayercarRun : MonoBehaviour
 			
 		}	
 		
-		RaycastHit hit1;
+		RaycastHit hitroad;
 		
-		if(Physics.Raycast(masscenter.transform.position,-masscenter.transform.up*0.5f,out hit1))
+		if(Physics.Raycast(masscenter.transform.position,-masscenter.transform.up*0.5f,out hitroad))
 		{
-			currentmap=hit1.collider.gameObject.transform.parent.gameObject;
+			currentmap=hitroad.collider.gameObject.transform.parent.gameObject;
 			
 			test=currentmap;
 
@@ -368,7 +368,7 @@ public class PlayercarRun : MonoBehaviour
 		
 	}
 
-	IEnumerator hahah()
+	IEnumerator drive()
 	{
 		yield return new WaitForSeconds(3f);
 		istart=true;
@@ -488,18 +488,18 @@ public class PlayercarRun : MonoBehaviour
 		}
 		if(IsCamerashake==true)
 		{
-			t1+=Time.deltaTime;
+			shaketime+=Time.deltaTime;
 			Matrix4x4 p = originalProjection;
 			p.m01+=Mathf.Sin(Time.time*25)*0.1f;
 			
 			p.m10+=Mathf.Sin(Time.time*25)*0.1f;
 			firstcamera.projectionMatrix=p;
-			if(t1>1f)
+			if(shaketime>1f)
 			{  
 				p.m01=0;
 				p.m10=0;
 				firstcamera.projectionMatrix=p;
-				t1=0;
+				shaketime=0;
 				IsCamerashake=false;
 			}
 		}

@@ -44,7 +44,7 @@ public class mapmanger : MonoBehaviour {
 
         InvokeRepeating("Boxshow", 1.0f, 20.0f);
 
-        InvokeRepeating("SkyMatirialShow", 25.0f, 25.0f);
+        InvokeRepeating("SkyMaterialShow", 25.0f, 25.0f);
     }
 	
 	// Update is called once per frame
@@ -175,7 +175,7 @@ public class mapmanger : MonoBehaviour {
             GameObject godbox = (GameObject)Instantiate(baoxiang, new Vector3(cars.transform.position.x, cars.transform.position.y + 0.2f, cars.transform.position.z + 150), baoxiang.transform.rotation);
         }
     }
-    void SkyMatirialShow()
+    void SkyMaterialShow()
     {
         int index = UnityEngine.Random.Range(0, 4);
         if (RenderSettings.skybox.name == SkyMaterial[index].name)

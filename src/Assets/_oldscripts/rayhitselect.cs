@@ -7,7 +7,7 @@ public class rayhitselect : MonoBehaviour
     public GameObject starthitpos;
     public LayerMask layer = 1;
     public float raylength;
-    public static GameObject Acurrentcar;
+    public static GameObject selectedcar;
     public GameObject[] listcar;
     public GameObject[] playcars;
     RaycastHit hit;
@@ -32,7 +32,7 @@ public class rayhitselect : MonoBehaviour
             currentcar = hit.collider.gameObject;
             if (hit.collider.gameObject.tag == "car1")
             {
-                Acurrentcar = playcars[0];
+                selectedcar = playcars[0];
                 listcar[0].SetActive(true);
 
                 listcar[1].SetActive(false);
@@ -43,7 +43,7 @@ public class rayhitselect : MonoBehaviour
             }
             if (hit.collider.gameObject.tag == "car2")
             {
-                Acurrentcar = playcars[1];
+                selectedcar = playcars[1];
                 listcar[0].SetActive(false);
 
                 listcar[1].SetActive(true);
@@ -54,7 +54,7 @@ public class rayhitselect : MonoBehaviour
             }
             if (hit.collider.gameObject.tag == "car3")
             {
-                Acurrentcar = playcars[2];
+                selectedcar = playcars[2];
                 listcar[0].SetActive(false);
                 listcar[1].SetActive(false);
 
@@ -65,7 +65,7 @@ public class rayhitselect : MonoBehaviour
             }
             if (hit.collider.gameObject.tag == "car4")
             {
-                Acurrentcar = playcars[3];
+                selectedcar = playcars[3];
                 listcar[0].SetActive(false);
                 listcar[1].SetActive(false);
                 listcar[2].SetActive(false);
@@ -76,7 +76,7 @@ public class rayhitselect : MonoBehaviour
             }
             if (hit.collider.gameObject.tag == "car5")
             {
-                Acurrentcar = playcars[4];
+                selectedcar = playcars[4];
                 listcar[0].SetActive(false);
                 listcar[1].SetActive(false);
                 listcar[2].SetActive(false);

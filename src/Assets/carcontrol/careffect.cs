@@ -61,7 +61,7 @@ public class careffect : MonoBehaviour {
 				pcr.effect[2].GetComponent<ParticleEmitter>().maxEnergy = 1.5f;
 				playCars.rigidbody.AddForce(Vector3.forward*5,ForceMode.VelocityChange);
 				PlayercarRun.forcedrag += 20;
-				PlayercarRun.forcepwoer += 10;
+				PlayercarRun.forcepower += 10;
 			}
 			else if(ISpress == false){
 				ISpeedJia = false;
@@ -71,7 +71,7 @@ public class careffect : MonoBehaviour {
 				pcr.effect[2].GetComponent<ParticleEmitter>().minEnergy = 0.2f;
 				pcr.effect[2].GetComponent<ParticleEmitter>().maxEnergy = 0.2f;
 				PlayercarRun.forcedrag -= 20;
-				PlayercarRun.forcepwoer -= 10;
+				PlayercarRun.forcepower -= 10;
 			}
 		}
 		if(PDU == powerdownup.Down){

@@ -117,8 +117,8 @@ public class daojushiyong : MonoBehaviour {
 				   if(sheldnum > 0 &! IsShled){
 				   IsShled = true;
 				   sheldnum -=1;
-					GameObject a = (GameObject)Instantiate(playcarrun.effect[8],playcar.transform.position,playcarrun.effect[8].transform.rotation);
-					a.transform.parent = playcar.transform;
+					GameObject sheldeffect = (GameObject)Instantiate(playcarrun.effect[8],playcar.transform.position,playcarrun.effect[8].transform.rotation);
+					sheldeffect.transform.parent = playcar.transform;
 					PlayerPrefs.SetInt("SheldNum",sheldnum);
 				   }
 					break;

@@ -58,8 +58,8 @@ public class globalvalue : MonoBehaviour {
        
         if( ISmusic == true){
            GameObject[] listplayers = GameObject.FindGameObjectsWithTag("players");
-               foreach(GameObject listplayerr in listplayers){
-               AudioSource playmusic = listplayerr.GetComponent<AudioSource>();
+               foreach(GameObject player in listplayers){
+               AudioSource playmusic = player.GetComponent<AudioSource>();
                if(playmusic != null){playmusic.enabled = true;}
                
               break;
@@ -86,9 +86,9 @@ public class globalvalue : MonoBehaviour {
         
               
               
-               GameObject[] CARsautopayer = GameObject.FindGameObjectsWithTag("npc");
-			    foreach(GameObject carplay in CARsautopayer){
-				AudioSource npcaudio = carplay.GetComponent<AudioSource>();
+               GameObject[] npccars = GameObject.FindGameObjectsWithTag("npc");
+			    foreach(GameObject npccar in npccars){
+				AudioSource npcaudio = npccar.GetComponent<AudioSource>();
 				   if(npcaudio != null)
 				      {npcaudio.enabled = true;}
 			    }
@@ -103,8 +103,8 @@ public class globalvalue : MonoBehaviour {
                      }
     }else{
 		 GameObject[] listplayers = GameObject.FindGameObjectsWithTag("players");
-               foreach(GameObject listplayerr in listplayers){
-                  AudioSource playmusic = listplayerr.GetComponent<AudioSource>();
+               foreach(GameObject player in listplayers){
+                  AudioSource playmusic = player.GetComponent<AudioSource>();
                if(playmusic != null){playmusic.enabled = false;}
                
               break;
@@ -126,9 +126,9 @@ public class globalvalue : MonoBehaviour {
 			  audiotemp5.enabled = false;
               }
               
-               GameObject[] CARsautopayer = GameObject.FindGameObjectsWithTag("npc");
-			    foreach(GameObject carplay in CARsautopayer){
-				AudioSource npcaudio = carplay.GetComponent<AudioSource>();
+               GameObject[] npccars = GameObject.FindGameObjectsWithTag("npc");
+			    foreach(GameObject npccar in npccars){
+				AudioSource npcaudio = npccar.GetComponent<AudioSource>();
 				if(npcaudio != null)
 				{npcaudio.enabled = false;}
 			    }
