@@ -374,7 +374,6 @@ public class PlayercarRun : MonoBehaviour
 		istart=true;
 		if(istart)
 		{
-			float range=gameObject.GetComponent<Rigidbody>().velocity.z;
 			if(UIvalue.npccars<50)
 			{
 				transform.GetComponent<Rigidbody>().AddForce(masscenter.transform.forward*30,ForceMode.Acceleration); 
@@ -508,8 +507,7 @@ public class PlayercarRun : MonoBehaviour
 	}
 	int CollNpc(int num)
 	{
-		int numb=500*num;
-		return numb;
+		return 500*num;
 	}
 
 }

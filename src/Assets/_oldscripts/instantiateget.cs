@@ -7,7 +7,7 @@ public class instantiateget : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         glv = GameObject.Find("globalData(Clone)").GetComponent<globalvalue>();
-        GameObject Showcars = (GameObject)Instantiate(glv.Selectcarend, new Vector3(0, -0.01f, -477.509f), Quaternion.identity);
+        Instantiate(glv.Selectcarend, new Vector3(0, -0.01f, -477.509f), Quaternion.identity);
 	}
 	
 	// Update is called once per frame

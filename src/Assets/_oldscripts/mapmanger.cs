@@ -140,7 +140,7 @@ public class mapmanger : MonoBehaviour {
             int aicarrandom = UnityEngine.Random.Range(0, 5);//0,5
 
             int position = UnityEngine.Random.Range(-7, 7);
-            GameObject cardjw = (GameObject)Instantiate(AIcargroup[aicarrandom], new Vector3(position, cars.transform.position.y + 1f, cars.transform.position.z + 250), Quaternion.identity);
+            Instantiate(AIcargroup[aicarrandom], new Vector3(position, cars.transform.position.y + 1f, cars.transform.position.z + 250), Quaternion.identity);
         }
     }
     void AIjiengdengEvent()
@@ -172,7 +172,7 @@ public class mapmanger : MonoBehaviour {
     {
         if (PlayercarRun.golds >= 0 && UIvalue.distancevalue > 1000)
         {
-            GameObject godbox = (GameObject)Instantiate(baoxiang, new Vector3(cars.transform.position.x, cars.transform.position.y + 0.2f, cars.transform.position.z + 150), baoxiang.transform.rotation);
+            Instantiate(baoxiang, new Vector3(cars.transform.position.x, cars.transform.position.y + 0.2f, cars.transform.position.z + 150), baoxiang.transform.rotation);
         }
     }
     void SkyMaterialShow()

@@ -40,8 +40,8 @@ public class daojushiyong : MonoBehaviour {
 			playcarrun = GameObject.FindWithTag("players").GetComponent<PlayercarRun>();
 		}
 		
-		bool temp1 = PlayercarRun.golds > 0 && ((1==1));PlayercarRun.istart = temp1;
-		if(temp1)
+		PlayercarRun.istart = PlayercarRun.golds > 0;
+		if(PlayercarRun.istart)
 		{
 			switch(DJS)
 			{
@@ -96,8 +96,8 @@ public class daojushiyong : MonoBehaviour {
 	}
 	
 	void OnClick(){
-		bool   temp1 = PlayercarRun.golds >0 && ((1==1));   PlayercarRun.istart = temp1;
-		if(temp1){
+		PlayercarRun.istart = PlayercarRun.golds > 0;
+		if(PlayercarRun.istart){
 			switch(DJS){
 				case daojus.jingdeng :
 					if(JDnum >0 &! jindengIS)

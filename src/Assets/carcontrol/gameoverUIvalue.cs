@@ -27,9 +27,7 @@ public class gameoverUIvalue : MonoBehaviour {
 	
 	}
 	
-	int finalgold(int distrance){
-	    int gold ;
-		gold = distrance/2;
-		return gold;
+	int finalgold(int distance){
+		return distance/2;
 	}
 }
