@@ -170,7 +170,7 @@ public class PlayercarRun : MonoBehaviour
 					col.transform.parent=gameObject.transform;
 					GameObject minus500gold=(GameObject)Instantiate(goldarr[11]);
 					minus500gold.transform.parent=goldfather.transform;
-					minus500gold.transform.position=new Vector3(0,0,0);
+					minus500gold.transform.position=Vector3.zero;
 					minus500gold.transform.localScale=new Vector3(0.1957302f,0.05117058f,0);
 					GameObject collgold=(GameObject)Instantiate(effect[3]);
 					if(carshuxing.lifes>0)

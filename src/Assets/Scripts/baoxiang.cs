@@ -18,6 +18,6 @@ public class baoxiang : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		box.transform.Rotate(-Vector3.forward*1f);
+		box.transform.Rotate(-Vector3.forward);
 	}
 }

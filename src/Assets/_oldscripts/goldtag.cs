@@ -35,7 +35,7 @@ public class goldtag : MonoBehaviour {
                 tweenposition.from = this.gameObject.transform.position;
                 tweenposition.to = new Vector3(playercar.transform.position.x, playercar.transform.position.y + 1, playercar.transform.position.z);
                 tweenscale.from = this.gameObject.transform.localScale;
-                tweenscale.to = new Vector3(1, 1, 1);
+                tweenscale.to = Vector3.one;
                 tweenposition.enabled = true;
                 tweenscale.enabled = true;
                 Destroy(this.gameObject, 5f);

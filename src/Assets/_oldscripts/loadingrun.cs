@@ -22,8 +22,8 @@ public class loadingrun : MonoBehaviour
     }
     IEnumerator runload()
     {
-        this.transform.Rotate(new Vector3(0, 1f, 0), Space.Self);
+        this.transform.Rotate(Vector3.up, Space.Self);
         yield return 1;
-        this.transform.Rotate(new Vector3(0, 1f, 0), Space.Self);
+        this.transform.Rotate(Vector3.up, Space.Self);
     }
 }

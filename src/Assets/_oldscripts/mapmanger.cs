@@ -30,7 +30,7 @@ public class mapmanger : MonoBehaviour {
         
 	}
 	void Start () {
-        news = (GameObject)Instantiate(maps[0], new Vector3(0f, 0f, 0f), Quaternion.identity);
+        news = (GameObject)Instantiate(maps[0], Vector3.zero, Quaternion.identity);
 
         Havedcar = new List<AIcar>();
         int randomgold = UnityEngine.Random.Range(0, 3);

@@ -13,7 +13,7 @@ public class testjump : MonoBehaviour {
         if (Input.GetKey(KeyCode.Space))
         {
             transform.rigidbody.AddForce(Vector3.up * 0.5f, ForceMode.VelocityChange);
-            transform.rigidbody.AddForceAtPosition(-Vector3.up * 1f, sss2.transform.position, ForceMode.Acceleration);
+            transform.rigidbody.AddForceAtPosition(-Vector3.up, sss2.transform.position, ForceMode.Acceleration);
         }
 	}
 }
