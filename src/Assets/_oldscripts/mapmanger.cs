@@ -52,7 +52,7 @@ public class mapmanger : MonoBehaviour {
 
         carboth();
 
-        AIjiengdengEvent();
+        AIjindengEvent();
         points = GameObject.FindWithTag("instantiatepoint");
 
         
@@ -143,7 +143,7 @@ public class mapmanger : MonoBehaviour {
             Instantiate(AIcargroup[aicarrandom], new Vector3(position, cars.transform.position.y + 1f, cars.transform.position.z + 250), Quaternion.identity);
         }
     }
-    void AIjiengdengEvent()
+    void AIjindengEvent()
     {
         if (daojushiyong.jindengIS)
         {
